@@ -10,7 +10,6 @@ using UnityEngine.UI;
 
 public static class Player
 {
-    public static string scene;
     public static GameObject root;
     static bool started;
     static string shown;
@@ -41,7 +40,6 @@ public static class Player
     public static void Load(string name)
     {
         SceneManager.sceneToLoad = null;
-        scene = name;
         started = false;
         shown = "";
         Console.WriteLine("Scene: " + name);

@@ -18,10 +18,10 @@ public class GameTests
         SceneManager.LoadScene("Menu");
         Player.Frame(false);
         Player.Frame(false);
-        Assert.Equal("Menu", Player.scene);
+        Assert.NotNull(Player.root.GetComponent<MenuController>());
         Player.Frame(true);
         Player.Frame(false);
-        Assert.Equal("Game", Player.scene);
+        Assert.NotNull(Player.root.GetComponent<GameController>());
     }
 
     [Fact]
@@ -83,7 +83,7 @@ public class GameTests
         Assert.Equal("\nScore: 7", Player.root.GetComponent<Text>().text);
         Player.Frame(true);
         Player.Frame(false);
-        Assert.Equal("Game", Player.scene);
+        Assert.NotNull(Player.root.GetComponent<GameController>());
         Assert.Equal(0, GameController.points);
     }
 }
