@@ -2,6 +2,7 @@
 // loads them by name, calls each script's Start once and Update every frame at 60 frames a second,
 // turns a line typed on the console into a left-button release, and prints what the scene shows.
 using System;
+using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -20,11 +21,14 @@ public static class Player
     {
         new Thread(ReadClicks) { IsBackground = true }.Start();
         SceneManager.LoadScene("Menu");
+        Stopwatch clock = Stopwatch.StartNew();
         while (!inputEnded || clicks > 0)
         {
             bool click = clicks > 0;
             if (click)
                 Interlocked.Decrement(ref clicks);
+            Time.deltaTime = (float)clock.Elapsed.TotalSeconds;
+            clock.Restart();
             Frame(click);
             Thread.Sleep(1000 / 60);
         }

@@ -27,6 +27,7 @@ public class GameTests
     [Fact]
     public void GameShowsNumbersThatTheTimerSteps()
     {
+        Time.deltaTime = 1f / 60;
         int[] before;
         do
         {
@@ -36,10 +37,10 @@ public class GameTests
         }
         while (!before.Contains(0) || !before.Contains(1));
         Assert.True(Player.root.GetComponent<Image>().color == Color.white);
-        for (int frame = 2; frame <= 100; frame++)
+        for (int frame = 2; frame <= 55; frame++)
             Player.Frame(false);
         Assert.Equal(before, Numbers());
-        for (int frame = 101; frame <= 105; frame++)
+        for (int frame = 56; frame <= 65; frame++)
             Player.Frame(false);
         int[] after = Numbers();
         for (int i = 0; i < 3; i++)

@@ -90,7 +90,7 @@ public class GameController : MonoBehaviour
     {
         if (timer > 0)
         {
-            timer -= 0.01f;
+            timer -= Time.deltaTime;
         }
         else
         {

@@ -100,6 +100,12 @@ namespace UnityEngine
         }
     }
 
+    public static class Time
+    {
+        // Set by the player to the seconds since the frame before.
+        public static float deltaTime;
+    }
+
     public static class Input
     {
         // Set by the player for the one frame in which the left button was released.
